@@ -18,7 +18,7 @@ namespace AgentCore.Data.CollectedData
         public TValue? Value => _value;
         public bool HasValue => _value.HasValue;
 
-        public MeterReading(ObjectIdentifier id, TValue? value)
+        public MeterReading(ObjectIdentifier id, TValue? value = null)
         {
             // A null id is rejected before any field is assigned.
             if (id == null) { throw new ArgumentNullException(@"id"); }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using AgentCore.Data.Configurations;
 using log4net;
 
 // ReSharper disable once CheckNamespace

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using AgentCore.Data.Configurations;
 using AgentCore.Data.Helpers;
 using log4net;
 

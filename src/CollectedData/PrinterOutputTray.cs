@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using AgentCore.Data.Configurations;
 using AgentCore.Data.Helpers;
 
 namespace AgentCore.Data.CollectedData

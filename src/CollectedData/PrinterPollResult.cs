@@ -827,9 +827,9 @@ namespace AgentCore.Data.CollectedData
 
         /// <summary>
         /// The lower bound is -1, the value Percent returns when level or capacity is unusable.
-        /// Those supplies sit exactly on the bound, which is passed with excludeLower: false.
+        /// Those supplies sit exactly on the bound, which is included with includeL: true.
         /// </summary>
-        public bool DangerouslyLow => Percent.InBetween(-1, 10, excludeLower: false);
+        public bool DangerouslyLow => Percent.InBetween(-1, 10, includeL: true);
 
         /// <summary>
         /// Static and shared by every instance. The codes are the printer MIB's supply type values,
@@ -909,5 +909,25 @@ namespace AgentCore.Data.CollectedData
             ColorantIndex = 0;
             Description = "";
         }
+    }
+
+    /// <summary>
+    /// The RFC 3805 sentinels of PrinterSupply.MaxCapacity.
+    /// </summary>
+    public enum PollResultSupplyCapacity
+    {
+        NotEmpty = -3,
+        Unknown = -2,
+        Other = -1
+    }
+
+    /// <summary>
+    /// The RFC 3805 sentinels of PrinterSupply.Level.
+    /// </summary>
+    public enum PollResultSupplyLevel
+    {
+        AlmostEmpty = -3,
+        Unknown = -2,
+        Other = -1
     }
 }

@@ -1,0 +1,9 @@
+namespace AgentCore.Data.Remote
+{
+	public enum ProxyType
+	{
+		None,
+		Http,
+		System
+	}
+}
