@@ -198,10 +198,9 @@ namespace AgentCore.Data.CollectedData
 
         
         /// <summary>
-        /// The threshold is tested against each supply's raw Level, in whatever units that supply
-        /// reports, not against Percent.
+        /// Supplies are tested on Percent, not on the raw Level in the supply's own units.
         /// </summary>
-        public bool SuppliesBelow(int percent) => Supplies.Any(s => s.Level.InBetween(0, percent));
+        public bool SuppliesBelow(int percent) => Supplies.Any(s => s.Percent.InBetween(0, percent));
         /// <summary>
         /// Trays are tested on CurrentCapacityPercent, so here the argument is a percentage.
         /// </summary>
