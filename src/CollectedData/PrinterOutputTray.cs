@@ -73,13 +73,13 @@ namespace AgentCore.Data.CollectedData
 
         /// <summary>
         /// Space already used: a MaxCapacity of 500 with 120 remaining gives 380. A negative
-        /// MaxCapacity reports 0.
+        /// MaxCapacity or RemainingCapacity reports 0.
         /// </summary>
         public int CurrentCapacity
         {
             get
             {
-                if (MaxCapacity < 0)
+                if (MaxCapacity < 0 || RemainingCapacity < 0)
                     return 0;
 
                 return MaxCapacity - RemainingCapacity;

@@ -826,9 +826,9 @@ namespace AgentCore.Data.CollectedData
 
         /// <summary>
         /// The lower bound is -1, the value Percent returns when level or capacity is unusable.
-        /// Those supplies sit exactly on the bound, which is included with includeL: true.
+        /// The bound is excluded, so those supplies are not flagged.
         /// </summary>
-        public bool DangerouslyLow => Percent.InBetween(-1, 10, includeL: true);
+        public bool DangerouslyLow => Percent.InBetween(-1, 10);
 
         /// <summary>
         /// Static and shared by every instance. The codes are the printer MIB's supply type values,

@@ -57,6 +57,7 @@ namespace AgentCore.Data.Tests
             Assert.Equal("380 sheets", tray.CurrentCapacityText);
             Assert.False(tray.DangerouslyLow);
             Assert.True(new PrinterOutputTray { MaxCapacity = 500, RemainingCapacity = 25 }.DangerouslyLow);
+            Assert.Equal(0, new PrinterOutputTray { MaxCapacity = 500, RemainingCapacity = -2 }.CurrentCapacity);
         }
 
         [Fact]
@@ -74,7 +75,7 @@ namespace AgentCore.Data.Tests
             Assert.Equal(-1, new PrinterSupply { Level = -3, MaxCapacity = 400 }.Percent);
 
             Assert.True(new PrinterSupply { Level = 5, MaxCapacity = 100 }.DangerouslyLow);
-            Assert.True(new PrinterSupply { Level = -2, MaxCapacity = 100 }.DangerouslyLow);
+            Assert.False(new PrinterSupply { Level = -2, MaxCapacity = 100 }.DangerouslyLow);
             Assert.False(new PrinterSupply { Level = 50, MaxCapacity = 100 }.DangerouslyLow);
         }
 
