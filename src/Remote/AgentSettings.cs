@@ -14,9 +14,9 @@ namespace AgentCore.Data.Remote
 		public string UiCultureCode { get; set; }
 
 		/// <summary>
-		/// Always the invariant culture, whatever UiCultureCode holds.
+		/// The culture named by UiCultureCode, or the invariant culture while no code is set.
 		/// </summary>
-		public CultureInfo UiCulture => CultureInfo.InvariantCulture;
+		public CultureInfo UiCulture => CultureInfo.GetCultureInfo(UiCultureCode ?? string.Empty);
 
 		public AgentConnectionSettings Connection { get; set; }
 

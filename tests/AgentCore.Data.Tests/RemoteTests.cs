@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using AgentCore.Data.Remote;
 using Xunit;
@@ -64,6 +65,8 @@ namespace AgentCore.Data.Tests
             Assert.Equal("http://0.0.0.0:36616", settings.ListenOnUrls);
             Assert.NotNull(settings.Connection);
             Assert.Equal(25, settings.Connection.Smtp.SmtpPort);
+            Assert.Equal(CultureInfo.InvariantCulture, settings.UiCulture);
+            Assert.Equal("de-DE", new AgentSettings { UiCultureCode = "de-DE" }.UiCulture.Name);
         }
 
         [Fact]
