@@ -44,19 +44,19 @@ namespace AgentCore.Data.CollectedData
 
         public long GetSize()
         {
-            var curO = _start.GetAddressBytes();
+            var startO = _start.GetAddressBytes();
             var endO = _end.GetAddressBytes();
 
-            var result = ((endO[0] - curO[0]) * 256L * 256L * 254L) +
-                         ((endO[1] - curO[1]) * 256L * 254L) +
-                         ((endO[2] - curO[2]) * 254L) +
-                         (endO[3] - curO[3]) + 1L;
+            var result = ((endO[0] - startO[0]) * 256L * 256L * 254L) +
+                         ((endO[1] - startO[1]) * 256L * 254L) +
+                         ((endO[2] - startO[2]) * 254L) +
+                         (endO[3] - startO[3]) + 1L;
 
-            if (((curO[3] == 0x00) || (endO[3] == 0x00)))
-                if (curO[3] <= endO[3]) result--;
+            if (((startO[3] == 0x00) || (endO[3] == 0x00)))
+                if (startO[3] <= endO[3]) result--;
 
-            if (curO[3] == 0xFF || endO[3] == 0xFF)
-                if (curO[3] <= endO[3]) result--;
+            if (startO[3] == 0xFF || endO[3] == 0xFF)
+                if (startO[3] <= endO[3]) result--;
 
             return result;
         }

@@ -503,7 +503,7 @@ namespace AgentCore.Data.CollectedData
         /// Both arguments are checked before anything is assigned, so a result never exists without
         /// an address and a community. Id stays null.
         /// </summary>
-        public PrinterPollResult(long plId, long discoveredPrinterId, IPAddress ipAddress, string community) : this()
+        public PrinterPollResult(long pollId, long discoveredPrinterId, IPAddress ipAddress, string community) : this()
         {
             if (ipAddress == null)
                 throw new System.ArgumentNullException(nameof(ipAddress));
@@ -512,14 +512,14 @@ namespace AgentCore.Data.CollectedData
 
             IpAddress = ipAddress;
             Community = community;
-            PollId = plId;
+            PollId = pollId;
             PrinterId = discoveredPrinterId;
         }
 
         /// <summary>
         /// Copy constructor for snmp v3 USM auto-discovery.
         /// </summary>
-        public PrinterPollResult(long plId, long discoveredPrinterId, IPAddress ipAddress, string community, PrinterPollResult src) : this(plId, discoveredPrinterId, ipAddress, community)
+        public PrinterPollResult(long pollId, long discoveredPrinterId, IPAddress ipAddress, string community, PrinterPollResult src) : this(pollId, discoveredPrinterId, ipAddress, community)
         {
             // Copy for rediscovery. The poll id, printer id, address and community come from the
             // arguments. Identity, counters, toner readings, IncludedInTotals flags, Technology
