@@ -43,7 +43,7 @@ namespace AgentCore.Data.Helpers
 				return;
 			}
 
-			var iterations = Math.Floor((decimal)millisecondsTimeout / 1000);
+			var iterations = millisecondsTimeout / 1000;
 			var extraMilliseconds = millisecondsTimeout % 1000;
 
 			for (var i = 0; i < iterations; i++)
