@@ -10,7 +10,7 @@ namespace AgentCore.Data.Remote
 		/// The message used when none is given.
 		/// </summary>
 		public LocationIdHasNotBeenSpecified()
-			: this(string.Format(@"Location Id is not available"))
+			: this(@"Location Id is not available")
 		{
 		}
 
